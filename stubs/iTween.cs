@@ -1,0 +1,89 @@
+// Stand-in for iTween and its iTweenPath editor component: a tween takes effect at once (the end
+// value is set and `oncomplete` is sent as a message); PutOnPath places an object along a path's
+// straight segments; iTweenPath keeps named node lists in the scene.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class iTween : MonoBehaviour
+{
+	public enum EaseType { linear, easeOutQuart, easeOutBack }
+
+	public static Hashtable Hash(params object[] args)
+	{
+		var table = new Hashtable();
+		for (int i = 0; i + 1 < args.Length; i += 2) table[args[i]] = args[i + 1];
+		return table;
+	}
+
+	static Vector3 With(Vector3 v, Hashtable args)
+	{
+		if (args.ContainsKey("x")) v.x = Convert.ToSingle(args["x"]);
+		if (args.ContainsKey("y")) v.y = Convert.ToSingle(args["y"]);
+		if (args.ContainsKey("z")) v.z = Convert.ToSingle(args["z"]);
+		return v;
+	}
+
+	static void Complete(GameObject target, Hashtable args)
+	{
+		if (args.ContainsKey("oncomplete")) target.SendMessage((string)args["oncomplete"]);
+	}
+
+	public static void MoveTo(GameObject target, Hashtable args)
+	{
+		if (args["path"] is Vector3[] path && path.Length > 0) target.transform.position = path[path.Length - 1];
+		else target.transform.position = With(target.transform.position, args);
+		Complete(target, args);
+	}
+
+	public static void ScaleTo(GameObject target, Hashtable args)
+	{
+		target.transform.localScale = With(target.transform.localScale, args);
+		Complete(target, args);
+	}
+
+	public static void ScaleTo(GameObject target, Vector3 scale, float time)
+	{
+		target.transform.localScale = scale;
+	}
+
+	// Tweens finish at once, so there is nothing left running to stop.
+	public static void Stop(GameObject target) { }
+
+	public static void PutOnPath(GameObject target, Vector3[] path, float percent)
+	{
+		float total = 0;
+		for (int i = 1; i < path.Length; i++) total += Vector3.Distance(path[i - 1], path[i]);
+		float left = Mathf.Clamp01(percent) * total;
+		for (int i = 1; i < path.Length; i++)
+		{
+			float d = Vector3.Distance(path[i - 1], path[i]);
+			if (left <= d || i == path.Length - 1)
+			{
+				target.transform.position = Vector3.Lerp(path[i - 1], path[i], d > 0 ? left / d : 1);
+				return;
+			}
+			left -= d;
+		}
+		target.transform.position = path[0];
+	}
+}
+
+public class iTweenPath : MonoBehaviour
+{
+	public string pathName = "";
+	public List<Vector3> nodes = new List<Vector3>();
+
+	public static Vector3[] GetPath(string requestedName)
+	{
+		var path = Host.Components<iTweenPath>().FirstOrDefault(p => p.pathName == requestedName);
+		if (path == null)
+		{
+			Debug.LogError("No path with that name (" + requestedName + ") exists! Are you sure you wrote it correctly?");
+			return null;
+		}
+		return path.nodes.ToArray();
+	}
+}
