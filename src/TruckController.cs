@@ -364,6 +364,7 @@ public class TruckController : MonoBehaviour {
 		
 		// This runs after the range above, so pitch falls by 2 per second within 0.5..1.8.
 		pitch = Mathf.Clamp(pitch - (Time.deltaTime * 2), 0.5f, 1.8f);
+		audioSource.pitch = pitch;
 		
 		if (bStuntOn == true) {
 			// A stunt must finish in the air while moving forward; touching down or slowing to 1
