@@ -71,7 +71,7 @@ public class LevelData : MonoBehaviour {
 	//speed of bike
 	public int[] iBikeSpeed;
 	/// <summary>
-	/// Set by SetTruckSpeed; nothing in this class reads it.
+	/// Set by SetTruckSpeed; SetupRamps gives it to the selected rider's truck.
 	/// </summary>
 	private int iCurrentBikeSpeed;
 	//level progress
@@ -1723,6 +1723,7 @@ public class LevelData : MonoBehaviour {
 			// one.
 			goPlayer = Instantiate(player[CakeFactory.iSelectedRider], player[CakeFactory.iSelectedRider].transform.position, 
 				player[CakeFactory.iSelectedRider].transform.rotation) as GameObject;
+			goPlayer.GetComponent<TruckController>().speed = iCurrentBikeSpeed;
 		}
 		else
 		{
