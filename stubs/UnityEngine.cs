@@ -609,8 +609,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (var mb in Live())
-				if (Runs(mb) && !mb.bStarted) { mb.bStarted = true; Call(mb, "Start"); }
+			StartNew();
 			if (Time.timeScale > 0)
 			{
 				foreach (var mb in Live()) if (Runs(mb) && mb.bStarted) Call(mb, "FixedUpdate");
@@ -622,6 +621,7 @@ namespace UnityEngine
 					if (rb.angularVelocity.magnitude > max) rb.angularVelocity = rb.angularVelocity.normalized * max;
 				}
 			}
+			StartNew();
 			foreach (var mb in Live()) if (Runs(mb) && mb.bStarted) Call(mb, "Update");
 			foreach (var c in Live().SelectMany(m => m.routines).ToList())
 				if (!c.bDone && !c.bEndOfFrame && Time.frameCount > c.frame && Time.time >= c.until) Step(c);
@@ -635,6 +635,13 @@ namespace UnityEngine
 			destroyQueue.Clear();
 			down.Clear(); up.Clear();
 			bEndOfFrame = bInFrame = false;
+		}
+
+		// Start for each active, enabled behaviour not yet started, those added this frame too.
+		static void StartNew()
+		{
+			foreach (var mb in Live())
+				if (Runs(mb) && !mb.bStarted) { mb.bStarted = true; Call(mb, "Start"); }
 		}
 
 		internal static void Step(Coroutine c)
