@@ -2126,6 +2126,8 @@ public class LevelData : MonoBehaviour {
 		tTruck.FindChild("Body/CameraTarget").GetComponent<CameraTarget>().SetInitialCamera();
 		//enable the player control
 		TruckController.isReady = true;
+		//start the camera lust on this level's paths
+		tCameraLust.GetComponent<CameraLust>().SetPath(levelNum + 1, tTruck.position);
 	}
 
 	//reset the ground into one plane to show the cake
