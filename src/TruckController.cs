@@ -355,6 +355,7 @@ public class TruckController : MonoBehaviour {
 				
 				Destroy(frontWheelL.GetComponent<ConfigurableJoint>());
 				Destroy(frontWheelR.GetComponent<ConfigurableJoint>());
+				GetComponent<BreakBike>().ExplodeBike();
 			}
 		
 			// The heavy body is hard for the loose parts to move once they start colliding again.
