@@ -355,9 +355,10 @@ public static class Scene
 		Add<RiderEventTrigger>(events);
 		Add<RiderVehicleCollision>(events);
 		Add<CollisionSound>(events).effect = sparks;
-		Transform Part(string partName)
+		Transform Part(string partName, float x, float y)
 		{
 			var part = Make(partName, t);
+			part.transform.localPosition = new Vector3(x, y, 0);
 			Add<Rigidbody>(part);
 			Add<ConfigurableJoint>(part);
 			Add<Renderer>(part);
@@ -365,12 +366,12 @@ public static class Scene
 			Add<AddExplosionForce>(part);
 			return part.transform;
 		}
-		tc.shock = Part("ShockB");
-		tc.shockf = Part("ShockF");
-		tc.backWheelL = Part("BackWheelL");
-		tc.backWheelR = Part("BackWheelR");
-		tc.frontWheelL = Part("FrontWheelL");
-		tc.frontWheelR = Part("FrontWheelR");
+		tc.shock = Part("ShockB", -1.5f, -0.5f);
+		tc.shockf = Part("ShockF", 1.5f, -0.5f);
+		tc.backWheelL = Part("BackWheelL", -1.5f, -1);
+		tc.backWheelR = Part("BackWheelR", -1.5f, -1);
+		tc.frontWheelL = Part("FrontWheelL", 1.5f, -1);
+		tc.frontWheelR = Part("FrontWheelR", 1.5f, -1);
 		Add<BreakBike>(truck).bikeParts = new[] { tc.shock, tc.shockf, tc.backWheelL, tc.backWheelR, tc.frontWheelL, tc.frontWheelR }.Select(p => p.gameObject).ToArray();
 		tc.exhaustL = Add<ParticleSystem>("ExhaustL", t);
 		tc.exhaustR = Add<ParticleSystem>("ExhaustR", t);

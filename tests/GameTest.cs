@@ -18,6 +18,12 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS", sPrefsFile);
+	}
+
+	// Saved values to start from, as key=value lines in the PLAYERPREFS file.
+	protected void Start(params string[] saved)
+	{
+		File.WriteAllLines(sPrefsFile, saved);
 		TruckController.isControllable = true;
 		TruckController.crash = TruckController.crashed = TruckController.breakTruck = TruckController.isReady = TruckController.flipDisabled = false;
 		CakeFactory.bBonus = CakeFactory.bLevelFail = CakeFactory.bLevelComplete = false;
@@ -37,12 +43,6 @@ public abstract class GameTest : IDisposable
 		PlayGamesPlatform.Instance.scores.Clear();
 		PlayGamesPlatform.Instance.progress.Clear();
 		PlayGamesPlatform.Instance.steps.Clear();
-	}
-
-	// Saved values to start from, as key=value lines in the PLAYERPREFS file.
-	protected void Start(params string[] saved)
-	{
-		File.WriteAllLines(sPrefsFile, saved);
 		Scene.Build();
 		Runner.Frames(1);
 	}

@@ -162,10 +162,15 @@ public class JobTests : GameTest
 		Assert.True(Playing("Engine"));
 		Run("wait 10");
 		Assert.True(engine.pitch < fHighPitch);
-		Run("ground Ground", "speed 10", "hold S 3");
+		Run("ground Ground", "speed 10", "GameController PressBrake", "wait 2");
 		Assert.Equal(Truck.brakeDrag, Truck.body.drag);
-		Run("speed 10", "ground none", "hold A 5");
+		Assert.True(Playing("Skid"));
+		Assert.True(DustEmitter.emitDust);
+		Run("GameController ReleaseBrake", "ground none", "hold A 5");
 		Assert.True(Truck.body.angularVelocity.z > 0);
+		Truck.NitroForce = true;
+		Run("hold W 2");
+		Assert.True(Truck.nitroL.activeSelf);
 	}
 
 	[Fact]
@@ -193,6 +198,7 @@ public class JobTests : GameTest
 		Assert.True(TruckController.crashed);
 		Assert.True(Playing("Crash"));
 		Assert.Null(Truck.backWheelL.GetComponent<ConfigurableJoint>());
+		Assert.True(Truck.backWheelL.GetComponent<Rigidbody>().velocity.magnitude > 0);
 		Assert.Equal(10000, Truck.body.mass);
 		Assert.True(Active("Crashed"));
 		Run("wait 300");
@@ -236,6 +242,7 @@ public class JobTests : GameTest
 		ToLevel(1);
 		Run("hold W 1", "enter Star");
 		Assert.Equal("1", Label("Coins"));
+		Assert.Equal(6, Host.SceneObjects().Count(g => g.tag == "Star"));
 		Assert.True(Active("StarBlast"));
 		Run("enter PerfectLanding BackWheelL");
 		Assert.True(Cake<CakeFactory>().GetPerfectLandStatus());
@@ -273,8 +280,8 @@ public class JobTests : GameTest
 		Assert.True(Active("UI/Pause"));
 		Assert.True(BannerView.last.bShown);
 		Assert.False(Playing("BikeRun") || Playing("GameMusic"));
-		Run("wait 5");
-		Assert.False(Playing("BikeRun"));
+		Run("wait 5", "Sound Play_BikeStart");
+		Assert.False(Playing("BikeRun") || Playing("BikeStart"));
 		Run("GameController ClickSettingsFromPause", "wait 45");
 		Assert.True(Active("UI/Settings"));
 		Run("GameController ExitSettings", "wait 45");
@@ -350,6 +357,10 @@ public class JobTests : GameTest
 		var car = Go("UI/MainMenu/Car").transform;
 		Assert.Equal(Mathf.PingPong(Time.time / 4, 0.05f), car.localPosition.y, 4);
 		ToLevel(1);
+		Assert.True(Active("CamScroll"));
+		Go("ScrollBar").GetComponent<UIScrollBar>().value = 0.5f;
+		Run("CameraLust ScrollCamera");
+		Assert.Equal(new Vector3(0, 10, -30), Go("CameraLust").transform.position);
 		Run("hold W 1", "speed 10", "enter Obstacle", "hit Obstacle");
 		var sparks = Go("Sparks");
 		Assert.NotNull(sparks);
