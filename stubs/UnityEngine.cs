@@ -12,14 +12,13 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, Space, R, P, O, W, A, S, D, I, Z, X, C, PageUp, PageDown, UpArrow, DownArrow, LeftArrow, RightArrow, Keypad1, Keypad2, Keypad3, Joystick1Button0, Joystick1Button1 }
+	public enum KeyCode { Escape, R, P, O, W, A, S, D, I, Z, X, C, PageUp, PageDown, UpArrow, DownArrow, LeftArrow, RightArrow, Keypad1, Keypad2, Keypad3, Joystick1Button0, Joystick1Button1 }
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
@@ -47,7 +46,6 @@ namespace UnityEngine
 	{
 		public Vector3 eulerAngles;
 		public static Quaternion identity => new Quaternion();
-		public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
 	}
 
 	public struct Bounds { public Vector3 extents; }
@@ -90,7 +88,6 @@ namespace UnityEngine
 	{
 		static System.Random r = new System.Random();
 		public static float Range(float min, float max) => min + (float)r.NextDouble() * (max - min);
-		public static int Range(int min, int max) => r.Next(min, max);
 	}
 
 	public static class Time
@@ -109,7 +106,6 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width => 1920;
 		public static int height => 1080;
 	}
 
@@ -127,9 +123,8 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) => Host.up.Contains(key);
 		public static float GetAxisRaw(string axis)
 		{
-			if (axis == "Vertical")
-				return (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow) ? 1 : 0);
-			return (GetKey(KeyCode.D) || GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.A) || GetKey(KeyCode.LeftArrow) ? 1 : 0);
+			if (axis != "Vertical") return 0;
+			return (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow) ? 1 : 0);
 		}
 	}
 
@@ -145,11 +140,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static HashSet<(int, int)> ignored = new HashSet<(int, int)>();
-		public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
-		{
-			if (ignore) ignored.Add((a, b)); else ignored.Remove((a, b));
-		}
+		// No physics world, so there are no layer collisions to ignore.
+		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
 		// There is no physics world: a ray hits what the host has put under the truck, or nothing.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
 		{
@@ -183,11 +175,8 @@ namespace UnityEngine
 			}
 		}
 		internal static void Forget() { values = null; }
-		public static bool HasKey(string key) => Values.ContainsKey(key);
 		public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && int.TryParse(v, out int i) ? i : defaultValue;
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(); }
-		public static float GetFloat(string key, float defaultValue = 0) => Values.TryGetValue(key, out var v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-		public static void SetFloat(string key, float value) { Values[key] = value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
 		public static void Save() { File.WriteAllLines(Path, Values.Select(p => p.Key + "=" + p.Value)); }
 	}
 
@@ -248,7 +237,6 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 
 		public GameObject(string name) : this(name, true) { }
-		public GameObject() : this("New Game Object") { }
 		internal GameObject(string name, bool inScene)
 		{
 			this.name = name;
@@ -497,7 +485,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1, pitch = 1;
-		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }

@@ -16,7 +16,7 @@ namespace Kogarasi.WebView
 	{
 		public string url;
 		public bool visibility = true;
-		public int[] margins = new int[4];
+		public int[] margins;
 		IWebViewCallback callback;
 		bool bPending;
 
