@@ -38,15 +38,19 @@ public class PlayerPrefsData : MonoBehaviour {
 		PlayerPrefs.SetInt("LevelStars" + level, value);
 	}
 
+	int SumOfLevels(string sKey) {
+		int iTotal = 0;
+		for(int i = 0; i < iMaxLevel; i++) {
+			iTotal += PlayerPrefs.GetInt(sKey + i);
+		}
+		return iTotal;
+	}
+
 	/// <summary>
 	/// Recounts the total from the level scores.
 	/// </summary>
 	public void SetTotalScore() {
-		int iTotal = 0;
-		for(int i = 0; i < iMaxLevel; i++) {
-			iTotal += GetLevelScore(i);
-		}
-		PlayerPrefs.SetInt("TotalScore", iTotal);
+		PlayerPrefs.SetInt("TotalScore", SumOfLevels("LevelScore"));
 	}
 
 	public int GetTotalScore() {
@@ -57,11 +61,7 @@ public class PlayerPrefsData : MonoBehaviour {
 	/// Recounts the total from the level stars.
 	/// </summary>
 	public void SetTotalStarCount() {
-		int iTotal = 0;
-		for(int i = 0; i < iMaxLevel; i++) {
-			iTotal += GetLevelStarCount(i);
-		}
-		PlayerPrefs.SetInt("TotalStars", iTotal);
+		PlayerPrefs.SetInt("TotalStars", SumOfLevels("LevelStars"));
 	}
 
 	public int GetTotalStarCount() {
