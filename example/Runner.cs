@@ -27,24 +27,28 @@ public static class Runner
 	{
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length < 2) return false;
-		int n = w.Length > 2 && int.TryParse(w[2], out int v) ? v : 1;
+		int n = w.Length > 2 && int.TryParse(w[2], out int frames) ? frames : 1;
 		switch (w[0])
 		{
 			case "wait":
-				Frames(n = int.Parse(w[1]));
+				if (!int.TryParse(w[1], out n)) return false;
+				Frames(n);
 				return true;
 			case "hold":
-				var key = Enum.Parse<KeyCode>(w[1]);
+				if (!Enum.TryParse(w[1], out KeyCode key)) return false;
 				Host.Press(key);
 				Frames(n);
 				Host.Release(key);
 				Frames(1);
 				return true;
 			case "speed":
-				Truck.transform.Find("Body").GetComponent<Rigidbody>().velocity = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), 0, 0);
+				if (!float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)) return false;
+				Truck.transform.Find("Body").GetComponent<Rigidbody>().velocity = new Vector3(x, 0, 0);
 				break;
 			case "ground":
-				Host.ground = w[1] == "none" ? null : GameObject.FindGameObjectWithTag(w[1]).GetComponent<Collider>();
+				var ground = GameObject.FindGameObjectWithTag(w[1]);
+				if (ground == null && w[1] != "none") return false;
+				Host.ground = ground == null ? null : ground.GetComponent<Collider>();
 				break;
 			case "enter":
 			case "hit":
@@ -65,7 +69,7 @@ public static class Runner
 			default:
 				var target = GameObject.Find(w[0]);
 				if (target == null) return false;
-				if (w.Length > 2) target.SendMessage(w[1], float.Parse(w[2], CultureInfo.InvariantCulture));
+				if (w.Length > 2 && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float number)) target.SendMessage(w[1], number);
 				else target.SendMessage(w[1]);
 				break;
 		}

@@ -230,7 +230,6 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public int layer;
 		internal bool bActive = true, bPrefab;
 		internal List<Component> components = new List<Component>();
 		public Transform transform { get; }
@@ -766,7 +765,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject original, Transform parent, Dictionary<object, object> map)
 		{
-			var go = new GameObject(original.name, false) { tag = original.tag, layer = original.layer, bActive = original.bActive };
+			var go = new GameObject(original.name, false) { tag = original.tag, bActive = original.bActive };
 			map[original] = go;
 			map[original.transform] = go.transform;
 			var t = go.transform;

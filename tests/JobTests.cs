@@ -11,7 +11,12 @@ public class JobTests : GameTest
 	[Fact]
 	public void StartUpShowsTheMenuIntroWithEverythingLoaded()
 	{
+		var output = new System.IO.StringWriter();
+		var console = System.Console.Out;
+		System.Console.SetOut(output);
 		Start("TotalMoney=40");
+		System.Console.SetOut(console);
+		Assert.Contains("call onLoadStart : http://www.promo-games.example/promotion/", output.ToString());
 		Assert.True(Active("UI/MainMenu"));
 		Assert.True(Playing("MenuMusic"));
 		Assert.True(BannerView.last.bLoaded);
@@ -217,6 +222,10 @@ public class JobTests : GameTest
 		Assert.True(Active("UI/LevelComplete"));
 		Assert.Equal("50", Label("LevelScore"));
 		Assert.Equal(new[] { true, false, false }, new[] { 0, 1, 2 }.Select(i => Active("ResultStar" + i)));
+		Assert.True(Playing("ResultStar0"));
+		bool bArrow = Go("NextArrow").GetComponent<UITexture>().enabled;
+		Run("wait 25");
+		Assert.NotEqual(bArrow, Go("NextArrow").GetComponent<UITexture>().enabled);
 		foreach (string value in new[] { "TotalMoney=3", "LevelScore0=50", "LevelStars0=1", "TotalStars=1", "TotalScore=50", "UnlockedLevels=1" })
 			Assert.Contains(value, Saved());
 		Run("GameController LoadLevel_Next", "wait 45");
