@@ -145,6 +145,14 @@ public class RuleTests : GameTest
 		Assert.Contains("BikeReady1=1", Saved());
 		Run("GameController ClickHome", "wait 45", "GameController ClickPlayFromMenu", "wait 45");
 		Assert.Equal("100", Label("BikePrice"));
+
+		Start("UnlockedLevels=19", "BikeReady1=1", "BikeReady2=1");
+		Run("GameController ClickPlayFromMenu", "wait 45", "Garage SelectRider", "GameController ClickPlayFromPlayerSelection", "wait 45",
+			"GameController LeftPressed", "Level07 LoadLevel", "wait 45", "hold W 1", "enter Finish", "wait 200");
+		Assert.True(Active("GarageIcon/Normal") != Active("GarageIcon/Blink"));
+		bool bBlink = Active("GarageIcon/Blink");
+		Run("wait 30");
+		Assert.NotEqual(bBlink, Active("GarageIcon/Blink"));
 	}
 
 	[Fact]
