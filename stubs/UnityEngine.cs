@@ -214,11 +214,11 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject copy = Host.Copy(original is Component c ? c.gameObject : (GameObject)original);
+			GameObject copy = Host.Copy((GameObject)original);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			Host.Activated(copy);
-			return original is Component oc ? copy.GetComponent(oc.GetType()) : copy;
+			return copy;
 		}
 
 		public static void Destroy(Object obj)
@@ -570,14 +570,15 @@ namespace UnityEngine
 		public static void Press(KeyCode key) { held.Add(key); down.Add(key); }
 		public static void Release(KeyCode key) { held.Remove(key); up.Add(key); }
 
-		public static IEnumerable<GameObject> SceneObjects(bool activeOnly = true)
+		// The active objects of the scene, parents before their children.
+		public static IEnumerable<GameObject> SceneObjects()
 		{
 			var stack = new Stack<GameObject>(roots.AsEnumerable().Reverse());
 			var list = new List<GameObject>();
 			while (stack.Count > 0)
 			{
 				var go = stack.Pop();
-				if (activeOnly && !go.bActive) continue;
+				if (!go.bActive) continue;
 				list.Add(go);
 				for (int i = go.transform.children.Count - 1; i >= 0; i--) stack.Push(go.transform.children[i].gameObject);
 			}
@@ -640,7 +641,9 @@ namespace UnityEngine
 			}
 			catch (Exception e) { Fail(e); Finish(c); return; }
 			c.bEndOfFrame = current is WaitForEndOfFrame;
-			c.frame = c.bEndOfFrame && bInFrame && !bEndOfFrame ? Time.frameCount : Time.frameCount + (c.bEndOfFrame ? 1 : 0);
+			// Resumes after this frame, or at this frame's end if that is still to come.
+			bool bEndStillToCome = bInFrame && !bEndOfFrame;
+			c.frame = c.bEndOfFrame && !bEndStillToCome ? Time.frameCount + 1 : Time.frameCount;
 			c.until = current is WaitForSeconds w ? Time.time + w.seconds : 0;
 		}
 
