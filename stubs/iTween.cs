@@ -1,6 +1,7 @@
-// Stand-in for iTween and its iTweenPath editor component: a tween takes effect at once (the end
-// value is set and `oncomplete` is sent as a message); PutOnPath places an object along a path's
-// straight segments; iTweenPath keeps named node lists in the scene.
+// Stand-in for iTween and its iTweenPath editor component: a tween's end value is set at once; its
+// `oncomplete` is sent as a message once the tween's time has passed in game time, unless Stop on
+// that object dropped it first; PutOnPath places an object along a path's straight segments;
+// iTweenPath keeps named node lists in the scene.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +11,10 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, easeOutQuart, easeOutBack }
+
+	// A running tween is a component on its target, as in iTween: what it sends when its time is up.
+	string sOnComplete;
+	float fTimeLeft;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -28,7 +33,17 @@ public class iTween : MonoBehaviour
 
 	static void Complete(GameObject target, Hashtable args)
 	{
-		if (args.ContainsKey("oncomplete")) target.SendMessage((string)args["oncomplete"]);
+		if (!args.ContainsKey("oncomplete")) return;
+		var tween = target.AddComponent<iTween>();
+		tween.sOnComplete = (string)args["oncomplete"];
+		tween.fTimeLeft = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
+	}
+
+	void Update()
+	{
+		if ((fTimeLeft -= Time.deltaTime) > 0) return;
+		Destroy(this);
+		SendMessage(sOnComplete);
 	}
 
 	public static void MoveTo(GameObject target, Hashtable args)
@@ -49,8 +64,15 @@ public class iTween : MonoBehaviour
 		target.transform.localScale = scale;
 	}
 
-	// Tweens finish at once, so there is nothing left running to stop.
-	public static void Stop(GameObject target) { }
+	// Drops the tweens still running on the target, so their oncomplete is never sent.
+	public static void Stop(GameObject target)
+	{
+		foreach (var tween in target.GetComponents<iTween>())
+		{
+			tween.enabled = false;
+			Destroy(tween);
+		}
+	}
 
 	public static void PutOnPath(GameObject target, Vector3[] path, float percent)
 	{

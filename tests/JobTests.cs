@@ -367,6 +367,7 @@ public class JobTests : GameTest
 		Assert.Equal(Mathf.PingPong(Time.time / 4, 0.05f), car.localPosition.y, 4);
 		ToLevel(1);
 		Assert.True(Active("CamScroll"));
+		Assert.False(Active("CamSkip"));
 		Go("ScrollBar").GetComponent<UIScrollBar>().value = 0.5f;
 		Run("CameraLust ScrollCamera");
 		Assert.Equal(new Vector3(0, 10, -30), Go("CameraLust").transform.position);
