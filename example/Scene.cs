@@ -56,6 +56,8 @@ public static class Scene
 		sound.otherSounds = new[] { "Bones", "Crash", "FinishSound" }.Select(n => Sound(n, ts)).ToArray();
 		sound.gameBGM = Sound("GameMusic", ts);
 		sound.menuBGM = Sound("MenuMusic", ts);
+		// The music and the running-engine sounds loop; every other sound and clip lasts 1 s.
+		foreach (var loop in new[] { sound.gameBGM, sound.menuBGM, sound.bikeSounds[1], sound.bikeSounds[2], sound.bikeSounds[4] }) loop.loop = true;
 
 		// CAMERA
 		var cam = Make("Main Camera", null, "MainCamera");

@@ -1,8 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine, 4.x era API): a plain host that lets the game's
 // scripts run. It keeps one scene, runs frames (Start, FixedUpdate, Update, coroutines, LateUpdate,
 // end of frame, destroys), sends messages by name, copies prefabs on Instantiate and keeps input,
-// time, PlayerPrefs and the plain state of audio, particles, animation and rigidbodies. No physics
-// world and no renderer: the host (the example) delivers triggers, collisions and the ground.
+// time, PlayerPrefs and the plain state of audio, particles, animation and rigidbodies; a sound,
+// particle system or animation clip that doesn't loop stops by itself once its length has passed.
+// No physics world and no renderer: the host (the example) delivers triggers, collisions and the
+// ground.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -481,11 +483,16 @@ namespace UnityEngine
 		}
 	}
 
+	// A sound that doesn't loop stops by itself after its length, in real time: Unity's audio is not
+	// slowed or paused by timeScale.
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1, pitch = 1;
+		public bool loop;
+		public float length = 1;
+		internal float fAge;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		public void Play() { isPlaying = true; fAge = 0; }
 		public void Stop() { isPlaying = false; }
 	}
 
@@ -503,18 +510,31 @@ namespace UnityEngine
 
 	public class ParticleEmitter : Component { public bool emit = true; }
 
-	public class AnimationState { public float speed = 1; }
+	public class AnimationState
+	{
+		public float speed = 1, length = 1;
+		internal AnimationState Clone() => (AnimationState)MemberwiseClone();
+	}
 
+	// A clip stops by itself once its length has passed at its speed; playing the clip that is
+	// already playing goes on with it.
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public string clip = "";
+		internal float fAge;
 		public bool isPlaying { get; private set; }
 		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState();
-		public bool Play() { isPlaying = true; return true; }
-		public bool Play(string animation) { clip = animation; isPlaying = true; return true; }
+		public bool Play() => Play(clip);
+		public bool Play(string animation)
+		{
+			if (!isPlaying || clip != animation) fAge = 0;
+			clip = animation;
+			isPlaying = true;
+			return true;
+		}
 		public void Stop() { isPlaying = false; }
-		internal override void Copied() { states = states.ToDictionary(p => p.Key, p => new AnimationState { speed = p.Value.speed }); }
+		internal override void Copied() { states = states.ToDictionary(p => p.Key, p => p.Value.Clone()); }
 	}
 
 	public static class Social
@@ -535,6 +555,8 @@ namespace UnityEngine
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		internal static bool bEndOfFrame, bInFrame;
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		// One frame's real time: 50 frames a second.
+		const float fFrame = 0.02f;
 
 		public static bool bLoading;
 		public static bool bQuit;
@@ -594,7 +616,7 @@ namespace UnityEngine
 		{
 			bInFrame = true;
 			Time.frameCount++;
-			Time.deltaTime = 0.02f * Time.timeScale;
+			Time.deltaTime = fFrame * Time.timeScale;
 			Time.time += Time.deltaTime;
 			StartNew();
 			if (Time.timeScale > 0)
@@ -614,6 +636,10 @@ namespace UnityEngine
 				if (!c.bDone && !c.bEndOfFrame && Time.frameCount > c.frame && Time.time >= c.until) Step(c);
 			foreach (var ps in Components<ParticleSystem>())
 				if (ps.isPlaying && !ps.loop && (ps.fAge += Time.deltaTime) >= ps.duration) ps.Stop();
+			foreach (var a in Components<AudioSource>())
+				if (a.isPlaying && !a.loop && (a.fAge += fFrame) >= a.length) a.Stop();
+			foreach (var a in Components<Animation>())
+				if (a.isPlaying && (a.fAge += Time.deltaTime * a[a.clip].speed) >= a[a.clip].length) a.Stop();
 			foreach (var mb in Live()) if (Runs(mb) && mb.bStarted) Call(mb, "LateUpdate");
 			bEndOfFrame = true;
 			foreach (var c in Live().SelectMany(m => m.routines).ToList())

@@ -28,10 +28,11 @@ public class JobTests : GameTest
 		Assert.False(web.visibility);
 		Assert.Equal(40, Cake<PlayerPrefsData>().GetTotalMoney());
 		Assert.False(Active("UI/MainMenu/MenuItem3"));
-		Run("wait 100");
+		Run("wait 30");
+		Assert.True(Go("UI/MainMenu/Cannon").GetComponent<Animation>().isPlaying);
+		Run("wait 70");
 		Assert.True(Active("UI/MainMenu/Car"));
 		Assert.True(Active("UI/MainMenu/Smoke0"));
-		Assert.True(Go("UI/MainMenu/Cannon").GetComponent<Animation>().isPlaying);
 		Assert.Equal(new Vector3(0, -100, 0), Go("UI/MainMenu/MenuItem3").transform.localPosition);
 	}
 
@@ -57,6 +58,10 @@ public class JobTests : GameTest
 		Assert.True(System.IO.File.Exists(sPrefsFile));
 		Run("GameController ClickPlayFromMenu", "wait 45");
 		Assert.True(Active("UI/Garage"));
+		Run("wait 20");
+		Assert.False(Playing("GameController"));
+		Run("GameController ClickPlayFromPlayerSelection", "wait 2");
+		Assert.True(Playing("GameController"));
 	}
 
 	[Fact]
@@ -176,6 +181,8 @@ public class JobTests : GameTest
 		Truck.NitroForce = true;
 		Run("hold W 2");
 		Assert.True(Truck.nitroL.activeSelf);
+		Run("speed 20", "wait 50");
+		Assert.Equal("Drive", Truck.originalChar.animation.clip);
 	}
 
 	[Fact]
