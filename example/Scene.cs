@@ -188,6 +188,7 @@ public static class Scene
 			Add<TweenScale>(popup).from = Vector3.zero;
 			Add<TweenPosition>(popup);
 			Add<Popup>(popup);
+			Add<AutoScaleDisappear>(popup);
 			return popup;
 		}).ToArray();
 		touch.crashed = Make("Crashed", tInGame, null, false);
@@ -198,9 +199,6 @@ public static class Scene
 		var stunt3 = Add<DisableButton>("Stunt3Gate", tInGame);
 		stunt3.button = Make("Stunt3Button", stunt3.transform);
 		stunt3.level = 6;
-		var pop = Make("ScorePop", tInGame, null, false);
-		Add<TweenScale>(pop).from = Vector3.zero;
-		Add<AutoScaleDisappear>(pop);
 
 		// RESULT SCREENS
 		GarageIcon(tFail, true);

@@ -199,6 +199,11 @@ public class JobTests : GameTest
 		Assert.False(Truck.stuntDummy.activeSelf);
 		Assert.Equal("50", Label("Score"));
 		Assert.True(Active("Stunt1Popup"));
+		Assert.True(Playing("Pop"));
+		Run("wait 50");
+		Assert.False(Active("Stunt1Popup"));
+		Run("GameController ClickStunt1", "wait 60");
+		Assert.True(Active("Stunt1Popup"));
 	}
 
 	[Fact]
