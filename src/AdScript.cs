@@ -56,6 +56,7 @@ public class AdScript : MonoBehaviour {
 	}
 	
 	void HandleAdClosing(object sender, System.EventArgs args) {
+		interAd.Destroy();
 		LoadInterAd();
 	}
 

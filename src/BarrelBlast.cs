@@ -3,7 +3,7 @@ using UnityEngine;
 public class BarrelBlast : MonoBehaviour
 {
 	Transform[] tBarrelPieces;
-	Vector3 v3BarrelPiecesDefaultPos;
+	Vector3[] v3BarrelPiecesDefaultPos;
 	ParticleSystem explosion;
 	GameObject solo;
 	
@@ -16,13 +16,12 @@ public class BarrelBlast : MonoBehaviour
 		// The child layout is fixed: the pieces come first, then the explosion particles, then the
 		// intact barrel last. Fewer than 3 children breaks this setup.
 		tBarrelPieces = new Transform[transform.childCount - 2];
+		v3BarrelPiecesDefaultPos = new Vector3[tBarrelPieces.Length];
 		for (int i = 0; i < tBarrelPieces.Length; i++)
 		{
 			tBarrelPieces[i] = transform.GetChild(i);
+			v3BarrelPiecesDefaultPos[i] = tBarrelPieces[i].localPosition;
 		}
-		// Only the first piece's position is stored; when the barrel is reset, every piece goes
-		// back to that one spot.
-		v3BarrelPiecesDefaultPos = tBarrelPieces[0].localPosition;
 		explosion = transform.GetChild(transform.childCount - 2).particleSystem;
 		solo = transform.GetChild(transform.childCount - 1).gameObject;
 		explosion.Stop();
@@ -39,7 +38,7 @@ public class BarrelBlast : MonoBehaviour
 			for (int i = 0; i < tBarrelPieces.Length; i++)
 			{
 				tBarrelPieces[i].rigidbody.isKinematic = true;
-				tBarrelPieces[i].localPosition = v3BarrelPiecesDefaultPos;
+				tBarrelPieces[i].localPosition = v3BarrelPiecesDefaultPos[i];
 				tBarrelPieces[i].localEulerAngles = Vector3.zero;
 			}
 			explosion.Stop();

@@ -133,13 +133,11 @@ public class CakeFactory : MonoBehaviour {
 		
 		//star count 
         iStarCount = Mathf.FloorToInt(iCurrentMoney / Mathf.FloorToInt(iMaxCoinsPerLevel[iCurrentLevel] / 3)); 
+	    	if (iStarCount > 3) iStarCount = 3; 
         StarAnim.iStars = iStarCount;
 
 	    // Number of stars unlocked
 	    if (playerPrefsData.GetLevelStarCount(iCurrentLevel) < iStarCount){
-	    	// The cap applies only inside this branch, so StarAnim.iStars and GetStarCount can
-	    	// still report more than 3.
-	    	if (iStarCount > 3) iStarCount = 3; 
     		playerPrefsData.SetLevelStarCount(iCurrentLevel, iStarCount);
     		
     		playerPrefsData.SetTotalStarCount();

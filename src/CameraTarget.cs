@@ -29,8 +29,8 @@ public class CameraTarget : MonoBehaviour
 		if (TruckController.crashed && !bCrashCam)
 		{
 			bCrashCam = true;
-			// bCrashCam makes this fire once per crash, and it also stops any running CameraMove
-			// or CameraMoveSlow on their next frame.
+			// bCrashCam makes this fire once per crash, and it also stops any CameraMove or
+			// CameraMoveSlow that was running before the crash on their next frame.
 			StartCoroutine(CameraStunt(new Vector3(0.0f, 0.2f, 0.0f), 15, 4, 5, 0.8f));
 		}
 	}
@@ -81,7 +81,10 @@ public class CameraTarget : MonoBehaviour
 		float iniDist = scriptSmoothFollow.distance;
 		float iniHeight = scriptSmoothFollow.height;
 		float iniRot = Camera.main.transform.eulerAngles.y;
+		bool bAfterCrash = bCrashCam;
 		yield return new WaitForEndOfFrame();
+		// The moves already running have seen a break request by now; it is not meant for this one.
+		breakCoroutine = false;
 		while (t < 1.0f)
 		{
 			tempTime += Time.deltaTime;
@@ -94,7 +97,7 @@ public class CameraTarget : MonoBehaviour
 				Camera.main.transform.eulerAngles.x,
 				Mathf.SmoothStep(iniRot, camRot, t),
 				Camera.main.transform.eulerAngles.z);
-			if (bCrashCam)
+			if (bCrashCam && !bAfterCrash)
 			  yield break;
 			else if (breakCoroutine)
 			{

@@ -24,6 +24,7 @@ public class FireworksStarter : MonoBehaviour
 	
 	public void StopFireworks ()
 	{
+		StopAllCoroutines();
 		for (int a = 0; a < leftFireworks.Length; a++)
 		{
 			leftFireworks[a].emit = false;

@@ -17,7 +17,7 @@ public class LevelLockSwitch : MonoBehaviour {
 				gameObject.SetActive(false);
 			}
 			else {
-				icon.SetActive(false);
+				icon.SetActive(true);
 			}
 		}
 		else {
@@ -26,7 +26,7 @@ public class LevelLockSwitch : MonoBehaviour {
 				gameObject.SetActive(true);
 			}
 			else {
-				icon.SetActive(true);
+				icon.SetActive(false);
 			}
 		}
 		

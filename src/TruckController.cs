@@ -465,14 +465,14 @@ public class TruckController : MonoBehaviour {
 			}
 			//if not accelerating, slow the wheelspeed
 			else {
-				// Off the throttle, the limit snaps to the rear wheel's current z spin; a negative
-				// value there drops the limit to or below zero.
+				// Off the throttle, the limit snaps to the size of the rear wheel's current z spin
+				// (forward spin is negative z).
 				if (backWheelR.rigidbody.maxAngularVelocity > initialAngularVelocity) {
-					backWheelL.rigidbody.maxAngularVelocity = backWheelR.rigidbody.angularVelocity.z;
-					backWheelR.rigidbody.maxAngularVelocity = backWheelR.rigidbody.angularVelocity.z;
+					backWheelL.rigidbody.maxAngularVelocity = Mathf.Abs(backWheelR.rigidbody.angularVelocity.z);
+					backWheelR.rigidbody.maxAngularVelocity = Mathf.Abs(backWheelR.rigidbody.angularVelocity.z);
 					
-					frontWheelL.rigidbody.maxAngularVelocity = backWheelR.rigidbody.angularVelocity.z;
-					frontWheelR.rigidbody.maxAngularVelocity = backWheelR.rigidbody.angularVelocity.z;
+					frontWheelL.rigidbody.maxAngularVelocity = Mathf.Abs(backWheelR.rigidbody.angularVelocity.z);
+					frontWheelR.rigidbody.maxAngularVelocity = Mathf.Abs(backWheelR.rigidbody.angularVelocity.z);
 				}
 				
 				soundControl.Play_BikeLeave();
@@ -557,7 +557,7 @@ public class TruckController : MonoBehaviour {
 					inAir = true;
 				}
 			}
-			else if (Physics.Raycast(backWheelL.position, -body.transform.up, out hitB, backWheelL.collider.bounds.extents.y + 0.2f)) {
+			else if (Physics.Raycast(frontWheelL.position, -body.transform.up, out hitB, frontWheelL.collider.bounds.extents.y + 0.2f)) {
 				//check if truck is on the ground
 				if (hitB.collider.tag == "Ground") {
 					onGround = true;

@@ -8,7 +8,7 @@ public class UnlockStunt : MonoBehaviour {
 	static bool stuntUnlocked = false;
 	public GameObject newStunt;
 	
-	void Start() {
+	void Awake() {
 		newStunt.SetActive(false);
 	}
 

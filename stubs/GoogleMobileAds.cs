@@ -54,6 +54,7 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request) { bLoaded = true; }
 		public bool IsLoaded() => bLoaded;
+		public void Destroy() { bLoaded = false; }
 
 		public void Show()
 		{

@@ -84,6 +84,7 @@ namespace UnityEngine
 			return length - Math.Abs(r - length);
 		}
 		public static int FloorToInt(float f) => (int)Math.Floor(f);
+		public static float Abs(float f) => Math.Abs(f);
 	}
 
 	public static class Random

@@ -121,6 +121,14 @@ public class JobTests : GameTest
 		Assert.False(Go("Level01/Star3").GetComponent<UITexture>().enabled);
 		Run("Level01 LoadLevel", "wait 45");
 		Assert.True(Active("UI/Instructions"));
+		var mark = new GameObject("Mark");
+		var other = new GameObject("Switch");
+		other.SetActive(false);
+		var lockSwitch = other.AddComponent<LevelLockSwitch>();
+		lockSwitch.icon = mark;
+		lockSwitch.levelNumber = 11;
+		other.SetActive(true);
+		Assert.True(mark.activeSelf);
 	}
 
 	[Fact]
@@ -172,6 +180,8 @@ public class JobTests : GameTest
 		Assert.True(Playing("Engine"));
 		Run("wait 10");
 		Assert.True(engine.pitch < fHighPitch);
+		Run("hold W 1");
+		Assert.True(wheel.angularVelocity.z < -25);
 		Run("ground Ground", "speed 10", "GameController PressBrake", "wait 2");
 		Assert.Equal(Truck.brakeDrag, Truck.body.drag);
 		Assert.True(Playing("Skid"));
@@ -195,7 +205,9 @@ public class JobTests : GameTest
 		Run("hold W 1", "speed 20", "GameController ClickStunt1", "wait 20");
 		Assert.True(Truck.stuntDummy.activeSelf);
 		Assert.Equal("0", Label("Score"));
-		Run("wait 60");
+		Run("wait 5");
+		Assert.Equal(20, Go("Main Camera").GetComponent<SmoothFollow>().distance);
+		Run("wait 55");
 		Assert.False(Truck.stuntDummy.activeSelf);
 		Assert.Equal("50", Label("Score"));
 		Assert.True(Active("Stunt1Popup"));
@@ -221,6 +233,7 @@ public class JobTests : GameTest
 		Run("wait 300");
 		Assert.True(Active("UI/LevelFail"));
 		Assert.Equal(1, InterstitialAd.iShown);
+		Assert.Equal(25, Go("Main Camera").GetComponent<SmoothFollow>().distance);
 	}
 
 	[Fact]

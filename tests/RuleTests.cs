@@ -159,15 +159,15 @@ public class RuleTests : GameTest
 	public void LevelNoticesShowOnTheirLevels()
 	{
 		Start();
-		foreach (int level in new[] { 4, 6, 3, 6 })
+		int[] levels = { 6, 4, 3, 6 };
+		for (int i = 0; i < levels.Length; i++)
 		{
-			CakeFactory.iCurrentLevel = level;
+			CakeFactory.iCurrentLevel = levels[i];
 			Run("GameController ClickLevel", "wait 45");
-			Assert.Equal(level == 4, Active("SlowBoard"));
-			Assert.Equal(level >= 6, Active("Stunt3Button"));
-			if (level != 6) Assert.False(Active("NewStunt"));
+			Assert.Equal(levels[i] == 4, Active("SlowBoard"));
+			Assert.Equal(levels[i] >= 6, Active("Stunt3Button"));
+			Assert.Equal(i == 0, Active("NewStunt"));
 		}
-		Assert.False(Active("NewStunt"));
 	}
 
 	[Fact]
