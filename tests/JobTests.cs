@@ -122,6 +122,7 @@ public class JobTests : GameTest
 		Run("Level01 LoadLevel", "wait 45");
 		Assert.True(Active("UI/Instructions"));
 		var mark = new GameObject("Mark");
+		mark.SetActive(false);
 		var other = new GameObject("Switch");
 		other.SetActive(false);
 		var lockSwitch = other.AddComponent<LevelLockSwitch>();
