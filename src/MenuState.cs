@@ -1,5 +1,5 @@
 /// <summary>
-/// TouchZone's screens. TouchZone's Escape switch goes by these numbers, so the order matters.
+/// TouchZone's screens; the Escape key acts by the one that is open.
 /// </summary>
 public enum MenuState {
 	MainMenu,

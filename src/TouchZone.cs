@@ -88,7 +88,6 @@ public class TouchZone : MonoBehaviour
 	void Start()
 	{	
 		menuState = MenuState.MainMenu;
-		menuState = MenuState.MainMenu;
 
 		playerPrefsData = GameObject.FindGameObjectWithTag("Cake").GetComponent<PlayerPrefsData>();
 		googlePlayServicesData = GameObject.FindGameObjectWithTag("Cake").GetComponent<GooglePlayServices_Data>();
@@ -119,47 +118,45 @@ public class TouchZone : MonoBehaviour
 		
 		if(Input.GetKeyUp(KeyCode.Escape))
 		{		
-			// The cases go by the numeric order of MenuState, not by name. Reordering or inserting
-			// enum members changes what Escape does on each screen.
-			switch ((int)menuState)
+			switch (menuState)
 			{
-				case 0:
+				case MenuState.MainMenu:
 					ExitMenu();
 				break;
 				
-				case 1:
+				case MenuState.Instructions:
 					CloseInstructions();
 				break;
 				
-				case 2:
+				case MenuState.PlayerSelection:
 					ClickHome();	
 				break;
 				
-				case 3:
+				case MenuState.LevelSelection:
 					ClickPlayFromMenu();
 				break;
 				
-				case 4:
+				case MenuState.Pause:
 					Resume();
 				break;
 				
-				case 5:
+				case MenuState.LevelFail:
 					ClickHome();
 				break;
 				
-				case 6:
+				case MenuState.LevelComplete:
 					ClickHome();
 				break;
 				
-				case 7:
+				case MenuState.GameComplete:
 					ClickHome();
 				break;
 				
-				case 8:
+				case MenuState.InGame:
 					Pause();
 				break;
 				
-				case 9:
+				case MenuState.ExitMenu:
 					ClickHome();	
 				break;
 				
