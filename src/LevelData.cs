@@ -91,7 +91,7 @@ public class LevelData : MonoBehaviour {
 		//access camera lust
 		tCameraLust = GameObject.Find("CameraLust").transform;
 		//get the max number of levels. 
-		iMaxLevel = 20;
+		iMaxLevel = CakeFactory.iMaxLevel;
 		//instantiate player
 		goPlayer = Instantiate(player[0], player[0].transform.position, player[0].transform.rotation) as GameObject;
 		//access player
@@ -227,7 +227,7 @@ public class LevelData : MonoBehaviour {
 	{
 		// Set again here so the tables are always sized for 20 levels, whether or not Start set it
 		// first.
-		iMaxLevel = 20;
+		iMaxLevel = CakeFactory.iMaxLevel;
 		//init the order array
 		//also init the other 4
 		//Don't modify the declaration sequence!!

@@ -7,8 +7,6 @@ using UnityEngine;
 /// </summary>
 public class PlayerPrefsData : MonoBehaviour {
 
-	const int iMaxLevel = 20;
-
 	// MONEY
 	public int GetTotalMoney() {
 		return PlayerPrefs.GetInt("TotalMoney");
@@ -40,7 +38,7 @@ public class PlayerPrefsData : MonoBehaviour {
 
 	int SumOfLevels(string sKey) {
 		int iTotal = 0;
-		for(int i = 0; i < iMaxLevel; i++) {
+		for(int i = 0; i < CakeFactory.iMaxLevel; i++) {
 			iTotal += PlayerPrefs.GetInt(sKey + i);
 		}
 		return iTotal;

@@ -38,7 +38,7 @@ public class PlayerSelection : MonoBehaviour {
 		iBikePrice[1] = 100;
 		iBikePrice[2] = 200;
 
-		for(int i = 0; i < 3; i++) {
+		for(int i = 0; i < iCharCount; i++) {
 			bOwned[i] = playerPrefsData.GetRiderOwnedStatus(i);
 		}
 
@@ -155,7 +155,7 @@ public class PlayerSelection : MonoBehaviour {
 		// world heights tied to the scene layout.
 		transform.position = new Vector3(transform.position.x, 1002, transform.position.z);
 		iTween.MoveTo(gameObject, iTween.Hash("y", 999.65f, "time", 0.4f, "easeType", iTween.EaseType.easeOutQuart));
-		for(int i = 0; i < 3; i++) {
+		for(int i = 0; i < iCharCount; i++) {
 			trucks[i].SetActive(false);
 		}
 

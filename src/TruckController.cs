@@ -649,7 +649,7 @@ public class TruckController : MonoBehaviour {
 			stuntDummy.transform.localEulerAngles = Vector3.zero;
 			cakeFactory.ActivatePopup(3);
 			// Scoring: stunt 0 gives 50, stunt 1 gives 150, stunt 2 gives 250.
-			cakeFactory.IncrementCurrentScore(50);
+			cakeFactory.IncrementCurrentScore(CakeFactory.iSideKickScore);
 			break;
 		case 1: //Backward
 			rotSpeed = Time.deltaTime * 0.7f;
@@ -681,7 +681,7 @@ public class TruckController : MonoBehaviour {
 			
 			stuntDummy.transform.localEulerAngles = Vector3.zero;
 			cakeFactory.ActivatePopup(2);
-			cakeFactory.IncrementCurrentScore(150);
+			cakeFactory.IncrementCurrentScore(CakeFactory.iSupermanScore);
 			break;
 		case 2: //Diagonal
 			rotSpeed = Time.deltaTime * 0.55f;
@@ -714,7 +714,7 @@ public class TruckController : MonoBehaviour {
 			
 			stuntDummy.transform.localEulerAngles = Vector3.zero;
 			cakeFactory.ActivatePopup(1);
-			cakeFactory.IncrementCurrentScore(250);
+			cakeFactory.IncrementCurrentScore(CakeFactory.iChristScore);
 			break;
 		}
 		stuntChar.transform.localPosition = initialPos;

@@ -6,7 +6,7 @@ public class WallBonus : MonoBehaviour {
 		// the crash has been handled.
 		if (obj.tag == "BodyTrigger" && obj.name.Contains("Event") && TruckController.crashed == false) {
 			GameObject.FindGameObjectWithTag("Cake").GetComponent<CakeFactory>().ActivatePopup(0);
-			GameObject.FindGameObjectWithTag("Cake").GetComponent<CakeFactory>().IncrementCurrentScore(500);
+			GameObject.FindGameObjectWithTag("Cake").GetComponent<CakeFactory>().IncrementCurrentScore(CakeFactory.iWallScore);
 		}
 	}
 }
