@@ -1624,11 +1624,11 @@ public class LevelData : MonoBehaviour {
 	}
 
 	//set an obstacle object
-	//obstacle number is the object, object name is the object int tag
-	void SetObstacle(int levelNum, int obstacleNum, int obstacleName, Vector3 position)
+	//obstacle number is the object, obstacle type is the object int tag
+	void SetObstacle(int levelNum, int obstacleNum, int obstacleType, Vector3 position)
 	{
 		//store the obstacle number
-		iObstacleOrder[levelNum][obstacleNum] = obstacleName;
+		iObstacleOrder[levelNum][obstacleNum] = obstacleType;
 		//store the obstacle position for the object
 		v3ObstaclePositions[levelNum][obstacleNum] = position;
 		//store the default rotation
@@ -1637,10 +1637,10 @@ public class LevelData : MonoBehaviour {
 		v3ObstacleScales[levelNum][obstacleNum] = Vector3.one;
 	}
 	//overload the function to accept rotation value
-	void SetObstacle(int levelNum, int obstacleNum, int obstacleName, Vector3 position, Vector3 rotation)
+	void SetObstacle(int levelNum, int obstacleNum, int obstacleType, Vector3 position, Vector3 rotation)
 	{
 		//store the obstacle number
-		iObstacleOrder[levelNum][obstacleNum] = obstacleName;
+		iObstacleOrder[levelNum][obstacleNum] = obstacleType;
 		//store the obstacle position for the object
 		v3ObstaclePositions[levelNum][obstacleNum] = position;
 		//store the rotation
@@ -1649,10 +1649,10 @@ public class LevelData : MonoBehaviour {
 		v3ObstacleScales[levelNum][obstacleNum] = Vector3.one;
 	}
 	//overload for scale value
-	void SetObstacle(int levelNum, int obstacleNum, int obstacleName, Vector3 position, Vector3 rotation, Vector3 scale)
+	void SetObstacle(int levelNum, int obstacleNum, int obstacleType, Vector3 position, Vector3 rotation, Vector3 scale)
 	{
 		//store the obstacle number
-		iObstacleOrder[levelNum][obstacleNum] = obstacleName;
+		iObstacleOrder[levelNum][obstacleNum] = obstacleType;
 		//store the obstacle position for the object
 		v3ObstaclePositions[levelNum][obstacleNum] = position;
 		//store the rotation
@@ -1669,22 +1669,22 @@ public class LevelData : MonoBehaviour {
 		//setup the obstacles
 		for(int i = 0; i < iObstacleOrder[level].Length; ++i)
 		{
-			//cache the 0bject no
-			int num = iObstacleOrder[level][i];
+			//cache the obstacle type
+			int obstacleType = iObstacleOrder[level][i];
 			//set the obstacle to its position
-			goObstacles[num][iActiveObstacleCount[num]].transform.position = 
+			goObstacles[obstacleType][iActiveObstacleCount[obstacleType]].transform.position = 
 				v3ObstaclePositions[level][i];
 			// Euler angles are set in world space, and scale is set locally. Objects sit directly
 			// under the holder, so the holder's own scale also applies.
-			goObstacles[num][iActiveObstacleCount[num]].transform.eulerAngles = 
+			goObstacles[obstacleType][iActiveObstacleCount[obstacleType]].transform.eulerAngles = 
 				v3ObstacleRotations[level][i];
 			// This overwrites whatever scale the pooled object had from its last level.
-			goObstacles[num][iActiveObstacleCount[num]].transform.localScale = 
+			goObstacles[obstacleType][iActiveObstacleCount[obstacleType]].transform.localScale = 
 				v3ObstacleScales[level][i];
 			//activate the current inactive obstacle
-			goObstacles[num][iActiveObstacleCount[num]].SetActive(true);
+			goObstacles[obstacleType][iActiveObstacleCount[obstacleType]].SetActive(true);
 			//increment the number for the next time
-			iActiveObstacleCount[num]++;
+			iActiveObstacleCount[obstacleType]++;
 		}
 	}
 
@@ -1697,12 +1697,12 @@ public class LevelData : MonoBehaviour {
 		// is rewritten on the next setup.
 		for(int i = 0; i < iObstacleOrder[level].Length; ++i)
 		{
-			//cache the 0bject no
-			int num = iObstacleOrder[level][i];
+			//cache the obstacle type
+			int obstacleType = iObstacleOrder[level][i];
 			//deactivate the obstacles for next setup
-			iActiveObstacleCount[num]--;
+			iActiveObstacleCount[obstacleType]--;
 			// Decrement first: the counter points one past the last object handed out.
-			goObstacles[num][iActiveObstacleCount[num]].SetActive(false);
+			goObstacles[obstacleType][iActiveObstacleCount[obstacleType]].SetActive(false);
 		}
 	}
 

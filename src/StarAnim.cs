@@ -36,11 +36,11 @@ public class StarAnim : MonoBehaviour {
 	/// front on z so it draws over the star.
 	/// </summary>
 	IEnumerator BlastEffect(int starCount) {
-		int temp = 0;
+		int iBlastCount = 0;
 		yield return new WaitForSeconds(0.25f);
-		while(temp < starCount) {
-			temp++;
-			Instantiate(starBlast, stars[temp-1].transform.position + new Vector3(0, 0, -0.1f), Quaternion.identity);
+		while(iBlastCount < starCount) {
+			iBlastCount++;
+			Instantiate(starBlast, stars[iBlastCount-1].transform.position + new Vector3(0, 0, -0.1f), Quaternion.identity);
 			yield return new WaitForSeconds(0.4f);
 		}
 		yield return null;

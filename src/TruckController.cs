@@ -541,23 +541,7 @@ public class TruckController : MonoBehaviour {
 			
 			
 			//If the truck is in the grounded, do these checks
-			if (Physics.Raycast(backWheelL.position, -body.transform.up, out hitF, backWheelL.collider.bounds.extents.y + 0.2f)) {
-				//check if truck is on the ground
-				if (hitF.collider.tag == "Ground") {
-					onGround = true;
-				} else {
-					onGround = false;
-				}
-				
-				// Hits on these tagged objects, including the truck itself, do not count as
-				// support.
-				if (hitF.collider.tag != "MonsterTruck" && hitF.collider.tag != "Star" && hitF.collider.tag != "CameraChange" && hitF.collider.tag != "DustArea" && hitF.collider.tag != "Ladder" && hitF.collider.tag != "Brick") {
-					inAir = false;
-				} else {
-					inAir = true;
-				}
-			}
-			else if (Physics.Raycast(frontWheelL.position, -body.transform.up, out hitB, frontWheelL.collider.bounds.extents.y + 0.2f)) {
+			if (Physics.Raycast(backWheelL.position, -body.transform.up, out hitB, backWheelL.collider.bounds.extents.y + 0.2f)) {
 				//check if truck is on the ground
 				if (hitB.collider.tag == "Ground") {
 					onGround = true;
@@ -565,7 +549,23 @@ public class TruckController : MonoBehaviour {
 					onGround = false;
 				}
 				
+				// Hits on these tagged objects, including the truck itself, do not count as
+				// support.
 				if (hitB.collider.tag != "MonsterTruck" && hitB.collider.tag != "Star" && hitB.collider.tag != "CameraChange" && hitB.collider.tag != "DustArea" && hitB.collider.tag != "Ladder" && hitB.collider.tag != "Brick") {
+					inAir = false;
+				} else {
+					inAir = true;
+				}
+			}
+			else if (Physics.Raycast(frontWheelL.position, -body.transform.up, out hitF, frontWheelL.collider.bounds.extents.y + 0.2f)) {
+				//check if truck is on the ground
+				if (hitF.collider.tag == "Ground") {
+					onGround = true;
+				} else {
+					onGround = false;
+				}
+				
+				if (hitF.collider.tag != "MonsterTruck" && hitF.collider.tag != "Star" && hitF.collider.tag != "CameraChange" && hitF.collider.tag != "DustArea" && hitF.collider.tag != "Ladder" && hitF.collider.tag != "Brick") {
 					inAir = false;
 				} else {
 					inAir = true;
