@@ -1,5 +1,5 @@
 // The scene that the game's Unity scene would hold: only the objects, names, tags, components and
-// public values that the game's code looks up or a job needs. Art is left out: every object is a
+// public values that the game's code looks up or a run needs. Art is left out: every object is a
 // blank placeholder. Prefabs (trucks, obstacles, effects) stay outside the scene.
 using System.Linq;
 using Kogarasi.WebView;

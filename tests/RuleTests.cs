@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules, branches and error paths that play rests on.
 public class RuleTests : GameTest
 {
 	void FinishLevel1(int coins, params string[] before)

@@ -5,8 +5,8 @@ using Kogarasi.WebView;
 using UnityEngine;
 using Xunit;
 
-// One short test a job of JOBS.md, each run from the start as the example runs it.
-public class JobTests : GameTest
+// Plays each part of the game once, from the start, as the example runs it.
+public class PlayTests : GameTest
 {
 	[Fact]
 	public void StartUpShowsTheMenuIntroWithEverythingLoaded()
